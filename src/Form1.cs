@@ -193,12 +193,12 @@ namespace cjp_install {
                 }
 
 
-                // cffi and pycparser are installed before soundfile, so its dependencies can be
-                // met from the bundled wheels without a download.
-                pipOperand = " install \"C:\\Program Files (x86)\\LANVOFEN\\cjp_install_setup\\libs\\cffi-1.17.1-cp312-cp312-win_amd64.whl\"";
+                // pycparser is installed before cffi, which needs it, and both before soundfile, so
+                // their dependencies can be met from the bundled wheels without a download.
+                pipOperand = " install \"C:\\Program Files (x86)\\LANVOFEN\\cjp_install_setup\\libs\\pycparser-2.22-py3-none-any.whl\"";
                 if (bLogFile)
                 {
-                    ExecuteCommand2(sPipFile, pipOperand + " --log " + pipLog + "lcfffi.log");
+                    ExecuteCommand2(sPipFile, pipOperand + " --log " + pipLog + "lpycparser.log");
                 }
                 else
                 {
@@ -206,10 +206,10 @@ namespace cjp_install {
                 }
 
 
-                pipOperand = " install \"C:\\Program Files (x86)\\LANVOFEN\\cjp_install_setup\\libs\\pycparser-2.22-py3-none-any.whl\"";
+                pipOperand = " install \"C:\\Program Files (x86)\\LANVOFEN\\cjp_install_setup\\libs\\cffi-1.17.1-cp312-cp312-win_amd64.whl\"";
                 if (bLogFile)
                 {
-                    ExecuteCommand2(sPipFile, pipOperand + " --log " + pipLog + "lpycparser.log");
+                    ExecuteCommand2(sPipFile, pipOperand + " --log " + pipLog + "lcfffi.log");
                 }
                 else
                 {
@@ -281,7 +281,13 @@ namespace cjp_install {
             // The same shortcut name is written to three places: the user's desktop, the app
             // package's LocalState folder and the Python folder. Each call overwrites any earlier
             // shortcut at its own path.
-            CreateRalvoLorShortcut3("ralvolor3");
+            // The LocalState folder exists only where the app package is installed; without it
+            // that copy is skipped.
+            try
+            {
+                CreateRalvoLorShortcut3("ralvolor3");
+            }
+            catch (Exception) { }
             CreateRalvoLorShortcut4("ralvolor3");
 
             {
@@ -356,12 +362,13 @@ namespace cjp_install {
             }
         }
         /// <summary>
-        /// Directories are created first so that every file copy below has an existing target
-        /// folder. Paths are mapped by plain string replacement of sourcePath, so every occurrence
-        /// of that text in a path is replaced, not only the prefix.
+        /// Directories are created first, the target folder itself included, so that every file
+        /// copy below has an existing target folder. Paths are mapped by plain string replacement
+        /// of sourcePath, so every occurrence of that text in a path is replaced, not only the prefix.
         /// </summary>
         private static void CopyFilesRecursively(string sourcePath, string targetPath) {
 
+            Directory.CreateDirectory(targetPath);
             foreach (string dirPath in Directory.GetDirectories(sourcePath, "*",
                 SearchOption.AllDirectories)) {
                 Directory.CreateDirectory(dirPath.Replace(sourcePath, targetPath));

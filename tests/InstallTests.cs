@@ -14,12 +14,13 @@ namespace cjp_install.Tests {
             return Path.Combine(Path.GetDirectoryName(here), "..", "stubs", "start.sh");
         }
 
-        // Starts the program as its users do, on a new stand-in PC, and reads what the install leaves.
-        [Fact]
-        public async Task StartedWithNoArgumentsInstallsEverythingAndExitsWithOne() {
-            var dir = Path.Combine(Path.GetTempPath(), "cjp_install_test_" + Guid.NewGuid().ToString("N"));
-            var oneDrive = Path.Combine(dir, "OneDrive");
-            Directory.CreateDirectory(Path.Combine(oneDrive, "Desktop"));
+        static string NewFolder() {
+            return Path.Combine(Path.GetTempPath(), "cjp_install_test_" + Guid.NewGuid().ToString("N"));
+        }
+
+        // Starts the program as its users do, on the stand-in PC in dir, and checks that it ends as the
+        // install's last line does, not with a crash.
+        static async Task Start(string dir, string oneDrive) {
             var start = new ProcessStartInfo("bash", "\"" + StartScript() + "\" \"" + dir + "\"") {
                 UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true
             };
@@ -33,6 +34,15 @@ namespace cjp_install.Tests {
 
             Assert.DoesNotContain("Unhandled Exception", await error);
             Assert.Contains("exit code: 1\n", output);
+        }
+
+        // Installs on a new stand-in PC and reads what the install leaves.
+        [Fact]
+        public async Task StartedWithNoArgumentsInstallsEverythingAndExitsWithOne() {
+            var dir = NewFolder();
+            var oneDrive = Path.Combine(dir, "OneDrive");
+            Directory.CreateDirectory(Path.Combine(oneDrive, "Desktop"));
+            await Start(dir, oneDrive);
 
             var home = Path.Combine(dir, "home", "user");
             var python = Path.Combine(home, "Local", "Programs", "Python", "python312");
@@ -57,6 +67,28 @@ namespace cjp_install.Tests {
                 Assert.Contains(app, line => line.StartsWith("TargetPath=") && line.EndsWith("explorer.exe"));
             }
             Assert.Empty(Directory.GetFiles(Path.Combine(home, "Desktop"), "*.log"));
+            Directory.Delete(dir, true);
+        }
+
+        // A first install on a PC where the app package is not installed, from a setup whose Sounds
+        // folder holds files only: the sounds are copied and the later shortcuts are still made.
+        [Fact]
+        public async Task WithoutTheAppPackageTheInstallGoesOn() {
+            var dir = NewFolder();
+            var home = Path.Combine(dir, "home", "user");
+            var oneDrive = Path.Combine(dir, "OneDrive");
+            var sounds = Path.Combine(dir, "C:", "Program Files (x86)", "LANVOFEN", "cjp_install_setup", "Sounds");
+            Directory.CreateDirectory(Path.Combine(home, "Desktop"));
+            Directory.CreateDirectory(Path.Combine(oneDrive, "Desktop"));
+            Directory.CreateDirectory(sounds);
+            File.WriteAllText(Path.Combine(sounds, "click.wav"), "stand-in sound");
+            await Start(dir, oneDrive);
+
+            var python = Path.Combine(home, "Local", "Programs", "Python", "python312");
+            Assert.True(File.Exists(Path.Combine(python, "Sounds", "click.wav")));
+            Assert.True(File.Exists(Path.Combine(python, "CodeJumper.lnk")));
+            Assert.True(File.Exists(Path.Combine(oneDrive, "Desktop", "CodeJumper.lnk")));
+            Assert.False(Directory.Exists(Path.Combine(home, "Local", "Packages")));
             Directory.Delete(dir, true);
         }
     }
