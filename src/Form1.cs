@@ -486,7 +486,7 @@ namespace cjp_install {
             // The "!App" suffix selects the application entry of the package. Explorer opens
             // "shell:AppsFolder\<id>" to start a packaged app, which is why explorer.exe is the
             // target below.
-            var temp = @"10646LZCalveLix.Connect2Code_4kt8fyfkb1j6w!App";
+            var appId = @"10646LZCalveLix.Connect2Code_4kt8fyfkb1j6w!App";
 
             var ShortcutName = @"CodeJumper.lnk";
 
@@ -504,7 +504,7 @@ namespace cjp_install {
                   "WindowsApps"), "10646LZCalveLix.Connect2Code_4kt8fyfkb1j6w!App");
 
             shortcut.IconLocation = iconLocation;
-            shortcut.Arguments = "shell:AppsFolder\\" + temp;
+            shortcut.Arguments = "shell:AppsFolder\\" + appId;
             shortcut.TargetPath = Path.Combine(Environment.GetEnvironmentVariable("windir"), "explorer.exe");
 
             shortcut.Save();
@@ -516,7 +516,7 @@ namespace cjp_install {
 
         void CreateRalvoLorShortcut2(string shortcutName) {
 
-            var temp = @"10646LZCalveLix.Connect2Code_4kt8fyfkb1j6w!App";
+            var appId = @"10646LZCalveLix.Connect2Code_4kt8fyfkb1j6w!App";
 
             var ShortcutName = @"CodeJumper.lnk";
 
@@ -536,7 +536,7 @@ namespace cjp_install {
                   "LANVOFEN"), "cjp_install_setup"), "cj.ico");
 
             shortcut.IconLocation = iconLocation;
-            shortcut.Arguments = "shell:AppsFolder\\" + temp;
+            shortcut.Arguments = "shell:AppsFolder\\" + appId;
             shortcut.TargetPath = Path.Combine(Environment.GetEnvironmentVariable("windir"), "explorer.exe");
 
             shortcut.Save();
@@ -548,7 +548,7 @@ namespace cjp_install {
 
         void CreateRalvoLorShortcut3(string shortcutName) {
 
-            var temp = @"10646LZCalveLix.Connect2Code_4kt8fyfkb1j6w!App";
+            var appId = @"10646LZCalveLix.Connect2Code_4kt8fyfkb1j6w!App";
 
             var ShortcutName = @"CodeJumper.lnk";
 
@@ -567,7 +567,7 @@ namespace cjp_install {
                   "WindowsApps"), "10646LZCalveLix.Connect2Code_4kt8fyfkb1j6w!App");
 
             shortcut.IconLocation = iconLocation;
-            shortcut.Arguments = "shell:AppsFolder\\" + temp;
+            shortcut.Arguments = "shell:AppsFolder\\" + appId;
             shortcut.TargetPath = Path.Combine(Environment.GetEnvironmentVariable("windir"), "explorer.exe");
 
             shortcut.Save();
@@ -579,7 +579,7 @@ namespace cjp_install {
 
         void CreateRalvoLorShortcut4(string shortcutName) {
 
-            var temp = @"10646LZCalveLix.Connect2Code_4kt8fyfkb1j6w!App";
+            var appId = @"10646LZCalveLix.Connect2Code_4kt8fyfkb1j6w!App";
 
             var appDataCoreDir = this.getUsers_username_AppDataDir();
             // Saving fails if the Python312 folder does not exist, so this call depends on the
@@ -601,7 +601,7 @@ namespace cjp_install {
 
 
             shortcut.IconLocation = iconLocation;
-            shortcut.Arguments = "shell:AppsFolder\\" + temp;
+            shortcut.Arguments = "shell:AppsFolder\\" + appId;
             shortcut.TargetPath = Path.Combine(Environment.GetEnvironmentVariable("windir"), "explorer.exe");
 
             shortcut.Save();
