@@ -437,16 +437,13 @@ namespace cjp_install {
             var appDataDir = this.getUsers_username_AppDataDir();
             // Eight characters remove "AppData\", so "C:\Users\name\AppData\" becomes
             // "C:\Users\name\" with a trailing backslash.
-            var appDataCoreDir = appDataDir.Substring(0, appDataDir.Length - 8);
-            return appDataCoreDir;
+            return appDataDir.Substring(0, appDataDir.Length - 8);
         }
 
         string getUsers_UsernameDesktopDir() {
             // Uses the shell's desktop folder, which follows redirection, and adds a trailing
             // backslash so a file name can be appended directly.
-            var DesktopDir1 = Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + "\\";
-
-            return DesktopDir1;
+            return Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + "\\";
         }
 
         string _old_getUsers_UsernameDesktopDir() {
